@@ -1,4 +1,4 @@
-// The start: does the engine's part. Lays out the scene, sends the engine's messages, presses the window's buttons.
+// The start does the engine's part: lays out the scene, sends the engine's messages, presses the window's buttons.
 using System;
 using UnityEngine;
 
@@ -25,22 +25,14 @@ swimming.InventoryButton = new GameObject("InventoryButton");
 swimming.AirBubbles = new GameObject("AirBubbles");
 GBNHZinit.delays["reward1"] = 12.7f;
 
-void Send(string message, object value = null)
+hidden.SendMessage("Start");
+Console.WriteLine($"SetOffOnFinal Start: active {hidden.activeSelf}");
+foreach (var message in new[] { "Start", "FixedUpdate", "OnTriggerEnter", "OnTriggerExit", "OnTriggerEnter", "FixedUpdate", "OnDrawGizmos" })
 {
-    player.SendMessage(message, value);
+    player.SendMessage(message, message.StartsWith("OnTrigger") ? waterCollider : null);
     Console.WriteLine($"{message}: inWater {swimming.inWater}, swimming {swimming.isSwimming}, sound {swimming.swim.isPlaying} " +
         $"volume {swimming.swim.volume}, jump {swimming.JumpButton.activeSelf}, bubbles {swimming.AirBubbles.activeSelf}, speed {animator.speed}");
 }
-
-hidden.SendMessage("Start");
-Console.WriteLine($"SetOffOnFinal Start: active {hidden.activeSelf}");
-Send("Start");
-Send("FixedUpdate");
-Send("OnTriggerEnter", waterCollider);
-Send("OnTriggerExit", waterCollider);
-Send("OnTriggerEnter", waterCollider);
-Send("FixedUpdate");
-Send("OnDrawGizmos");
 Console.WriteLine($"SwimmingController.Instance is the player's: {SwimmingController.Instance == swimming}");
 
 NoMoneyWindow.Instance.OpenWindow();

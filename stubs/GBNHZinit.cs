@@ -1,4 +1,4 @@
-// Stand-in for the ads SDK, outside code that can't be had: ad delays by ad name, filled by the start.
+// Stand-in for the ads SDK, outside code: ad delays by ad name, filled by the start.
 using System.Collections.Generic;
 
 public static class GBNHZinit
