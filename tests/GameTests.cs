@@ -59,7 +59,7 @@ public class GameTests
     }
 
     [Fact]
-    public void TriggersIgnoreOtherLayersAndExitWhileSwimming()
+    public void TriggersIgnoreOtherLayersAndLeaveWaterAfterAPhysicsStep()
     {
         swimming.inWater = false;
         Send("OnTriggerEnter", new GameObject("Rock").AddComponent<Collider>());
@@ -67,6 +67,6 @@ public class GameTests
         Send("OnTriggerEnter", water);
         Send("FixedUpdate");
         Send("OnTriggerExit", water);
-        Assert.True(swimming.inWater && swimming.swim.isPlaying);
+        Assert.False(swimming.inWater || swimming.swim.isPlaying);
     }
 }

@@ -44,6 +44,7 @@ public class NoMoneyWindow : MonoBehaviour {
 
     public void CloseWindow()
     {
+        opened = false;
         panel.SetActive(false);
     }
 }

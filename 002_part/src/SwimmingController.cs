@@ -143,7 +143,7 @@ public class SwimmingController : MonoBehaviour
 
     void OnTriggerExit(Collider coll)
     {
-        if(coll.gameObject.layer == LayerMask.NameToLayer("Water") && isSwimming == false)
+        if(coll.gameObject.layer == LayerMask.NameToLayer("Water"))
         {
             inWater = false;
             swim.Stop();
