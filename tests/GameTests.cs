@@ -50,7 +50,7 @@ public class GameTests
     public void StartRestoresSavedInWaterAndLogsEachUnsetButton()
     {
         PlayerPrefs.SetInt("inWater", 1);
-        swimming.DiveButton = swimming.InventoryButton = null;
+        swimming.DiveButton = swimming.AttackButton = null;
         var errors = new StringWriter();
         Console.SetError(errors);
         Send("Start");
