@@ -73,8 +73,7 @@ public class HeaderAttribute : Attribute { public HeaderAttribute(string header)
 
 public static class LayerMask
 {
-    public static int NameToLayer(string layerName) =>
-        Array.IndexOf(new[] { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" }, layerName);
+    public static int NameToLayer(string layerName) => layerName == "Water" ? 4 : -1; // the one layer the scripts name
 }
 
 public static class PlayerPrefs
